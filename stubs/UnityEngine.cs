@@ -65,6 +65,8 @@ namespace UnityEngine
         }
 
         public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        // Still in the loaded scene and active: its scripts run.
+        internal bool live => scene.Contains(this) && activeInHierarchy;
         public void SetActive(bool value) => activeSelf = value;
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
@@ -275,14 +277,14 @@ namespace UnityEngine
             foreach (var (owner, routine) in MonoBehaviour.routines.ToList())
             {
                 bool waiting = routine.Current is WaitForSeconds w && (w.left -= Time.deltaTime) > 0;
-                if (!GameObject.scene.Contains(owner.gameObject) || !owner.gameObject.activeInHierarchy || !waiting && !routine.MoveNext())
+                if (!owner.gameObject.live || !waiting && !routine.MoveNext())
                     MonoBehaviour.routines.Remove((owner, routine));
             }
         }
 
         static void Call(MonoBehaviour b, string method)
         {
-            if (GameObject.scene.Contains(b.gameObject) && b.gameObject.activeInHierarchy)
+            if (b.gameObject.live)
                 GameObject.Invoke(b, method, null);
         }
     }
