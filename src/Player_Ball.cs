@@ -67,7 +67,8 @@ public class Player_Ball : MonoBehaviour {
 
 
 		v = GetComponent<Rigidbody>().velocity;
-		pumpu.rotation = Quaternion.LookRotation(v);
+		if (v.magnitude > 0)
+			pumpu.rotation = Quaternion.LookRotation(v);
 		// Animation speed is half the ball speed: at 4 units/s the run clip plays at 2x.
 		anim ["Pumpkin_Run"].speed = v.magnitude/2 +0 ;
 

@@ -10,7 +10,6 @@ public class Rwd_Video_Script : MonoBehaviour {
 	public void ShowRewardedAd()
 	{
         print("Start_");
-        Advertisement.Show();
         if (Advertisement.IsReady("rewardedVideo"))
         {
             print("Its Readu");

@@ -220,8 +220,10 @@ public class GameTests
         try { Assert.Matches(@"GameOverPanel \|.*gameOver True", Game.Do("click GameOverPanel OnClickPlayVideo")); }
         finally { Advertisement.result = ShowResult.Finished; }
 
+        string status = null;
+        Assert.DoesNotContain("video ad shown", Game.Output(() => status = Game.Do("click GameOverPanel OnClickPlayVideo")));
         Assert.Matches(@"time 1 \| shown: (Gold\w+ )*InputPanel \|.*ball \(0.00, 0.00, 5.00\) v \(0.00, 0.00, 0.00\) \| gameOver False",
-            Game.Do("click GameOverPanel OnClickPlayVideo"));
+            status);
         Assert.DoesNotContain("no contact", Game.Do("touch CheckPoint"));
     }
 
