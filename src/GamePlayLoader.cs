@@ -96,15 +96,12 @@ public class GamePlayLoader : MonoBehaviour {
 
         for (int i = 0; i < GoldsMain.childCount; i++)
         {
-            int x = 0;
-            int y = (GoldsMain.GetChild(i).childCount);
-
-            // The max is exclusive, so z is always a valid child index; each group needs at least
-            // one child.
-            int z = Random.Range(x, y);
+            // The max is exclusive, so index is always a valid child index; each group needs at
+            // least one child.
+            int index = Random.Range(0, GoldsMain.GetChild(i).childCount);
 
             // Exactly one pickup per group ends up active after the hide pass above.
-            GoldsMain.GetChild(i).GetChild(z).gameObject.SetActive(true);
+            GoldsMain.GetChild(i).GetChild(index).gameObject.SetActive(true);
 
         }
     }
@@ -126,8 +123,8 @@ public class GamePlayLoader : MonoBehaviour {
         print("from setAllNewStart() gameover and level check.....");
         GameObject.Find("Player").transform.Find("Collider_").GetComponent<GameOver>().tmr = timer;
 
-        GameObject.Find("Player").GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 0f);
-        GameObject.Find("Player").GetComponent<Rigidbody>().angularVelocity = new Vector3(0f, 0f, 0f);
+        GameObject.Find("Player").GetComponent<Rigidbody>().velocity = Vector3.zero;
+        GameObject.Find("Player").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 
         // Restores normal time in case the previous round ended paused.
         Time.timeScale = 1;
@@ -150,6 +147,6 @@ public class GamePlayLoader : MonoBehaviour {
     {
         GameObject.Find("Level" + currLevel).transform.Find("L" + currLevel).gameObject.SetActive(true);
 
-        GoldsMain = GameObject.Find("Level" + currLevel).transform.Find("L" + currLevel).Find("Golds").transform;
+        GoldsMain = GameObject.Find("Level" + currLevel).transform.Find("L" + currLevel).Find("Golds");
     }
 }
