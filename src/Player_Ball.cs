@@ -10,21 +10,21 @@ public class Player_Ball : MonoBehaviour {
 	private bool backwd_go =false;
 	private bool left_go =false;
 	private bool right_go =false;
-	private  Vector3 tempo;
+	private  Vector3 lastDirection;
 
 	public  Transform pumpu;
 
 	// Use this for initialization
 	void Start () {
 		rb = GetComponent<Rigidbody>();
-		tempo = Vector3.zero;
+		lastDirection = Vector3.zero;
 		anim=pumpu.GetComponent<Animation> ();
 	}
 
 
 	public void addMyForce(Vector3 dir)
 	{
-		tempo = dir;
+		lastDirection = dir;
 	
 			// VelocityChange ignores mass. At speed 0.5 and a 0.02 s fixed step, each step adds
 			// 0.01 along dir.
@@ -70,7 +70,7 @@ public class Player_Ball : MonoBehaviour {
 		if (v.magnitude > 0)
 			pumpu.rotation = Quaternion.LookRotation(v);
 		// Animation speed is half the ball speed: at 4 units/s the run clip plays at 2x.
-		anim ["Pumpkin_Run"].speed = v.magnitude/2 +0 ;
+		anim ["Pumpkin_Run"].speed = v.magnitude/2;
 
 
 	}
