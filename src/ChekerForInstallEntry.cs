@@ -6,7 +6,7 @@ public class ChekerForInstallEntry : MonoBehaviour
     AndroidJavaObject testobj;
     AndroidJavaObject context;
     string strUrl;
-    WWW jsonstr;
+    WWW request;
     string strGamename = "notSet";
 
     // Use this for initialization
@@ -41,7 +41,7 @@ public class ChekerForInstallEntry : MonoBehaviour
             // The "(ZS)" suffix is sent as part of the app name.
             f.AddField("appname", strGamename + "(ZS)");
             // The post is left to run on its own; nothing here reads the reply.
-            jsonstr = new WWW(strUrl, f);
+            request = new WWW(strUrl, f);
         }
         catch (System.Exception e)
         {
